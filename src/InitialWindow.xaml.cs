@@ -1,7 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media.Animation;
-using Microsoft.Expression.Drawing;
 using Microsoft.Expression.Controls;
 namespace AlsaRio
 {
