@@ -84,7 +84,7 @@ namespace AlsaRio
 			this.MouseEnter += new System.Windows.Input.MouseEventHandler(BrightnessWindow_MouseEnter);
 			this.MouseLeave += new System.Windows.Input.MouseEventHandler(BrightnessWindow_MouseLeave);
 
-			BrightnessValue = (GetCurrentBrightness() - 20) / 80;
+			BrightnessValue = (GetCurrentBrightness() - 20) / 80.0;
 
 			CloseTimer = new DispatcherTimer();
 			CloseTimer.Interval = TimeSpan.FromSeconds(2);
@@ -129,7 +129,7 @@ namespace AlsaRio
 		{
 			CloseTimer.Stop();
 			CloseTimer.Start();
-			BrightnessValue = (GetCurrentBrightness() - 20) / 80;
+			BrightnessValue = (GetCurrentBrightness() - 20) / 80.0;
 		}
 
 		private int GetCurrentBrightness()
