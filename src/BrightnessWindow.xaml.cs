@@ -48,16 +48,19 @@ namespace AlsaRio
 			{
 				try
 				{
-					ManagementClass mclass = new ManagementClass("WmiMonitorBrightnessMethods");
-					mclass.Scope = new ManagementScope(@"\\.\root\wmi");
-					ManagementObjectCollection instances = mclass.GetInstances();
-
-					foreach (ManagementObject instance in instances)
+					using (ManagementClass mclass = new ManagementClass("WmiMonitorBrightnessMethods"))
 					{
-						ManagementBaseObject obj = instance.GetMethodParameters("WmiSetBrightness");
-						obj["Brightness"] = (double)e.NewValue * 80 + 20;
-						obj["Timeout"] = 0;
-						instance.InvokeMethod("WmiSetBrightness", obj, null);
+						mclass.Scope = new ManagementScope(@"\\.\root\wmi");
+						using (ManagementObjectCollection instances = mclass.GetInstances())
+						{
+							foreach (ManagementObject instance in instances)
+							{
+								ManagementBaseObject obj = instance.GetMethodParameters("WmiSetBrightness");
+								obj["Brightness"] = (double)e.NewValue * 80 + 20;
+								obj["Timeout"] = 0;
+								instance.InvokeMethod("WmiSetBrightness", obj, null);
+							}
+						}
 					}
 				}
 				catch (Exception )
@@ -137,10 +140,13 @@ namespace AlsaRio
 			int retVal = 0;
 			try
 			{
-				ManagementObjectSearcher query1 = new ManagementObjectSearcher(@"root\WMI", "SELECT * FROM WmiMonitorBrightness");
-				foreach (ManagementObject mo in query1.Get())
+				using (ManagementObjectSearcher query1 = new ManagementObjectSearcher(@"root\WMI", "SELECT * FROM WmiMonitorBrightness"))
+				using (ManagementObjectCollection results = query1.Get())
 				{
-					retVal = int.Parse(mo["CurrentBrightness"].ToString());
+					foreach (ManagementObject mo in results)
+					{
+						retVal = int.Parse(mo["CurrentBrightness"].ToString());
+					}
 				}
 			}
 			catch
