@@ -53,12 +53,12 @@ namespace AlsaRio
 						mclass.Scope = new ManagementScope(@"\\.\root\wmi");
 						using (ManagementObjectCollection instances = mclass.GetInstances())
 						{
-							foreach (ManagementObject instance in instances)
+							foreach (ManagementObject monitor in instances)
 							{
-								ManagementBaseObject obj = instance.GetMethodParameters("WmiSetBrightness");
+								ManagementBaseObject obj = monitor.GetMethodParameters("WmiSetBrightness");
 								obj["Brightness"] = (double)e.NewValue * 80 + 20;
 								obj["Timeout"] = 0;
-								instance.InvokeMethod("WmiSetBrightness", obj, null);
+								monitor.InvokeMethod("WmiSetBrightness", obj, null);
 							}
 						}
 					}
@@ -140,8 +140,8 @@ namespace AlsaRio
 			int retVal = 0;
 			try
 			{
-				using (ManagementObjectSearcher query1 = new ManagementObjectSearcher(@"root\WMI", "SELECT * FROM WmiMonitorBrightness"))
-				using (ManagementObjectCollection results = query1.Get())
+				using (ManagementObjectSearcher searcher = new ManagementObjectSearcher(@"root\WMI", "SELECT * FROM WmiMonitorBrightness"))
+				using (ManagementObjectCollection results = searcher.Get())
 				{
 					foreach (ManagementObject mo in results)
 					{
